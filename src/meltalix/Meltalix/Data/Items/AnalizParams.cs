@@ -1,0 +1,7 @@
+namespace Meltalix.Data.Items
+{
+    public class AnalizParams
+    {
+        public int MiesiaceWstecz { get; set; }
+    }
+}
