@@ -1,6 +1,5 @@
-// Stand-in for the Ministry of Finance VAT register ("biała lista" API), which can't be reached here: a small HTTP server
-// on the address given at its start, answering GET /api/search/nip/<nip>?date=<yyyy-MM-dd> from the register file given
-// (one "NIP;name;status" a line). Start: mono BialaLista.exe http://127.0.0.1:8085/ register.txt
+// Stand-in for the Ministry of Finance VAT register ("biała lista"), which can't be reached here: an HTTP server on the
+// address given, answering GET /api/search/nip/<nip> from the register file given, one "NIP;name;status" a line.
 using Newtonsoft.Json;
 using System;
 using System.IO;
@@ -21,7 +20,7 @@ namespace BialaLista
 
         public static void Start(string prefix, string registerFile)
         {
-            var register = File.ReadAllLines(registerFile).Select(l => l.Split(';')).Where(p => p.Length == 3).ToDictionary(p => p[0].Trim());
+            var register = File.ReadAllLines(registerFile).Select(l => l.Split(';')).ToDictionary(p => p[0]);
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
@@ -31,18 +30,10 @@ namespace BialaLista
                 {
                     var context = listener.GetContext();
                     var path = context.Request.Url.AbsolutePath;
-                    if (path.StartsWith("/api/search/nip/"))
-                    {
-                        object subject = register.TryGetValue(path.Substring(16), out var p) ? new { name = p[1], nip = p[0], statusVat = p[2].Trim() } : null;
-                        var body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { result = new { subject, requestId = Guid.NewGuid().ToString("N").Substring(0, 10) } }));
-                        context.Response.ContentType = "application/json";
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                    }
-                    else
-                    {
-                        context.Response.StatusCode = 404;
-                    }
-
+                    object subject = register.TryGetValue(path.Replace("/api/search/nip/", ""), out var p) ? new { name = p[1], nip = p[0], statusVat = p[2] } : null;
+                    var body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { result = new { subject, requestId = Guid.NewGuid().ToString("N") } }));
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 }
             }) { IsBackground = true }.Start();

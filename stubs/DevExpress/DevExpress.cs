@@ -1,6 +1,5 @@
-// Stand-in for DevExpress WinForms, which no package registry serves: only the types and members that Meltalix calls,
-// each built on the nearest System.Windows.Forms control. Appearance, fonts, padding, ids, summaries, footers, filter and
-// find rows are stored, not drawn; icons named by image index stay blank.
+// Stand-in for DevExpress WinForms, which no registry serves: the members that Meltalix calls, on Windows Forms controls.
+// Appearance, padding, ids, summaries, footers, filter and find rows are stored, not drawn; icons stay blank.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,11 +30,6 @@ namespace DevExpress.Utils
     {
         public Font Font { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
-    }
-
-    public class FormatInfo
-    {
-        public string FormatString { get; set; }
     }
 
     // the pages of a tab control or the groups of a ribbon page: adding or removing one adds or removes its control
@@ -83,12 +77,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item)
-        {
-            this.Item = item;
-        }
-
-        public BarItem Item { get; }
     }
 
     public class BarItemImageOptions
@@ -97,10 +85,9 @@ namespace DevExpress.XtraBars
         public int ImageIndex { get; set; }
     }
 
-    public abstract class BarItem
+    public class BarItem
     {
         private static readonly ToolTip toolTip = new ToolTip();
-        private string hint;
 
         public int Id { get; set; }
         public string Caption { get; set; }
@@ -110,64 +97,34 @@ namespace DevExpress.XtraBars
 
         public string Hint
         {
-            get { return this.hint; }
-            set
-            {
-                this.hint = value;
-                toolTip.SetToolTip(this.Link, value);
-            }
+            set { toolTip.SetToolTip(this.Link, value); }
         }
 
         public event ItemClickEventHandler ItemClick;
 
-        internal abstract Control CreateLink();
-
-        protected void OnItemClick()
+        internal virtual Control CreateLink()
         {
-            this.ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            var button = new Button { Text = this.Caption, AutoSize = true, Height = 60 };
+            button.Click += (sender, e) => this.ItemClick?.Invoke(this, new ItemClickEventArgs());
+            return button;
         }
     }
 
     public class BarButtonItem : BarItem
     {
-        internal override Control CreateLink()
-        {
-            var button = new Button { Text = this.Caption, AutoSize = true, Height = 60 };
-            button.Click += (sender, e) => this.OnItemClick();
-            return button;
-        }
     }
 
     public class BarEditItem : BarItem
     {
-        private object editValue;
-        private IEditValue editor;
-
-        public RepositoryItem Edit { get; set; }
-        public int EditWidth { get; set; } = 100;
-
-        public object EditValue
-        {
-            get { return this.editor == null ? this.editValue : this.editor.EditValue; }
-            set
-            {
-                this.editValue = value;
-                if (this.editor != null)
-                {
-                    this.editor.EditValue = value;
-                }
-            }
-        }
+        public Control Edit { get; set; }
+        public int EditWidth { get; set; }
+        public object EditValue => ((IEditValue)this.Edit).EditValue;
 
         internal override Control CreateLink()
         {
-            var control = this.Edit.CreateEditor();
-            control.Width = this.EditWidth;
-            this.editor = (IEditValue)control;
-            this.editor.EditValue = this.editValue;
             var link = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown };
             link.Controls.Add(new Label { Text = this.Caption, AutoSize = true });
-            link.Controls.Add(control);
+            link.Controls.Add(this.Edit);
             return link;
         }
     }
@@ -222,9 +179,7 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public RibbonPage()
         {
-            var groups = new FlowLayoutPanel { Dock = DockStyle.Fill };
-            this.Controls.Add(groups);
-            this.Groups = new ControlCollection<RibbonPageGroup>(groups);
+            this.Groups = new ControlCollection<RibbonPageGroup>(this);
         }
 
         public ControlCollection<RibbonPageGroup> Groups { get; }
@@ -238,6 +193,7 @@ namespace DevExpress.XtraBars.Ribbon
             this.Controls.Add(items);
             this.ItemLinks = new BarItemLinkCollection(items);
             this.AutoSize = true;
+            this.Dock = DockStyle.Left;
         }
 
         public BarItemLinkCollection ItemLinks { get; }
@@ -263,7 +219,7 @@ namespace DevExpress.XtraEditors
 {
     public interface IEditValue
     {
-        object EditValue { get; set; }
+        object EditValue { get; }
     }
 
     public class FormIconOptions
@@ -284,23 +240,6 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public static class XtraMessageBox
-    {
-        public static DialogResult Show(string text, string caption)
-        {
-            using (var form = new XtraForm { Text = caption, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen })
-            {
-                var label = new Label { Text = text, AutoSize = true, MaximumSize = new Size(460, 0), Location = new Point(15, 15) };
-                var ok = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
-                form.Controls.Add(label);
-                form.Controls.Add(ok);
-                form.AcceptButton = ok;
-                form.ClientSize = new Size(Math.Max(label.PreferredWidth, 200) + 30, label.PreferredHeight + 60);
-                return form.ShowDialog();
-            }
-        }
-    }
-
     public class TextEdit : TextBox
     {
         public TextEdit()
@@ -317,71 +256,25 @@ namespace DevExpress.XtraEditors
     {
         private readonly string valueMember;
 
-        public LookUpEdit(RepositoryItemLookUpEdit properties)
+        public LookUpEdit(IEnumerable dataSource, string displayMember, string valueMember)
         {
             this.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.DisplayMember = properties.DisplayMember;
-            this.valueMember = properties.ValueMember;
-            this.Items.AddRange(((IEnumerable)properties.DataSource).Cast<object>().ToArray());
+            this.DisplayMember = displayMember;
+            this.valueMember = valueMember;
+            this.Items.AddRange(dataSource.Cast<object>().ToArray());
         }
 
-        public object EditValue
-        {
-            get { return this.SelectedItem == null ? null : this.FilterItemOnProperty(this.SelectedItem, this.valueMember); }
-            set { this.SelectedItem = this.Items.Cast<object>().FirstOrDefault(i => Equals(this.FilterItemOnProperty(i, this.valueMember), value)); }
-        }
+        public object EditValue => this.SelectedItem == null ? null : this.FilterItemOnProperty(this.SelectedItem, this.valueMember);
     }
 
     public class DateEdit : DateTimePicker, IEditValue
     {
-        public DateEdit(RepositoryItemDateEdit properties)
-        {
-            this.Format = DateTimePickerFormat.Custom;
-            this.CustomFormat = properties.Mask.EditMask;
-            this.ShowCheckBox = properties.AllowNullInput == DefaultBoolean.True;
-        }
-
-        public object EditValue
-        {
-            get { return this.ShowCheckBox && !this.Checked ? null : (object)this.Value; }
-            set
-            {
-                this.Checked = value != null;
-                this.Value = (DateTime?)value ?? this.Value;
-            }
-        }
+        public object EditValue => this.ShowCheckBox && !this.Checked ? null : (object)this.Value;
     }
 }
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public abstract class RepositoryItem
-    {
-        public abstract Control CreateEditor();
-    }
-
-    public class RepositoryItemLookUpEdit : RepositoryItem
-    {
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
-
-        public override Control CreateEditor() => new LookUpEdit(this);
-    }
-
-    public class MaskProperties
-    {
-        public string EditMask { get; set; }
-    }
-
-    public class RepositoryItemDateEdit : RepositoryItem
-    {
-        public DefaultBoolean AllowNullInput { get; set; }
-        public MaskProperties Mask { get; } = new MaskProperties();
-
-        public override Control CreateEditor() => new DateEdit(this);
-    }
-
     public class RepositoryItemTextEdit : ISupportInitialize
     {
         private readonly TextEdit edit;
@@ -471,25 +364,13 @@ namespace DevExpress.XtraLayout
         public Utils.Padding Padding { get; set; }
     }
 
-    // holds its controls where the items place them: the lowest item grows with the window, the others with its width
     public class LayoutControl : Panel, ISupportInitialize
     {
         public LayoutControlGroup Root { get; set; }
 
         public void BeginInit() { }
 
-        public void EndInit()
-        {
-            foreach (var item in this.Root.Items.OfType<LayoutControlItem>())
-            {
-                var bottom = item.Location.Y + item.Size.Height + 10 >= this.Root.Size.Height;
-                item.Control.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | (bottom ? AnchorStyles.Bottom : AnchorStyles.None);
-                if (item.TextVisible && item.Text != null)
-                {
-                    this.Controls.Add(new Label { Text = item.Text, AutoSize = true, Location = new Point(item.Control.Left - item.TextSize.Width, item.Control.Top + 3) });
-                }
-            }
-        }
+        public void EndInit() { }
     }
 }
 
@@ -499,10 +380,7 @@ namespace DevExpress.XtraLayout.Utils
     {
         public Padding(int left, int right, int top, int bottom)
         {
-            this.All = new[] { left, right, top, bottom };
         }
-
-        public int[] All { get; }
     }
 }
 
@@ -516,14 +394,7 @@ namespace DevExpress.XtraGrid
     {
         public GridColumnSummaryItem(Data.SummaryItemType summaryType, string fieldName, string displayFormat)
         {
-            this.SummaryType = summaryType;
-            this.FieldName = fieldName;
-            this.DisplayFormat = displayFormat;
         }
-
-        public Data.SummaryItemType SummaryType { get; }
-        public string FieldName { get; }
-        public string DisplayFormat { get; }
     }
 
     // the rows of its DataSource in the MainView's visible columns
@@ -537,7 +408,6 @@ namespace DevExpress.XtraGrid
             this.ReadOnly = true;
             this.AllowUserToAddRows = false;
             this.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
         }
 
         public object MenuManager { get; set; }
@@ -561,9 +431,7 @@ namespace DevExpress.XtraGrid
         {
             foreach (var column in ((GridView)this.MainView).Columns.Where(c => c.Visible && this.Columns.Count == 0).OrderBy(c => c.VisibleIndex).ToList())
             {
-                var gridColumn = new DataGridViewTextBoxColumn { DataPropertyName = column.FieldName, HeaderText = column.Caption, Tag = column };
-                gridColumn.DefaultCellStyle.Format = column.DisplayFormat.FormatString;
-                this.Columns.Add(gridColumn);
+                this.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = column.FieldName, HeaderText = column.Caption, Tag = column });
             }
 
             base.OnHandleCreated(e);
@@ -571,7 +439,7 @@ namespace DevExpress.XtraGrid
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
-            var args = new RowCellCustomDrawEventArgs((GridColumn)this.Columns[e.ColumnIndex].Tag, e.RowIndex, e.Value);
+            var args = new RowCellCustomDrawEventArgs { Column = (GridColumn)this.Columns[e.ColumnIndex].Tag, RowHandle = e.RowIndex, CellValue = e.Value };
             ((GridView)this.MainView).OnCustomDrawCell(args);
             e.Value = args.CellValue;
             base.OnCellFormatting(e);
@@ -595,7 +463,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get; set; }
         public int VisibleIndex { get; set; }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-        public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public List<GridSummaryItem> Summary { get; } = new List<GridSummaryItem>();
     }
 
@@ -618,15 +485,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(GridColumn column, int rowHandle, object cellValue)
-        {
-            this.Column = column;
-            this.RowHandle = rowHandle;
-            this.CellValue = cellValue;
-        }
-
-        public GridColumn Column { get; }
-        public int RowHandle { get; }
+        public GridColumn Column { get; internal set; }
+        public int RowHandle { get; internal set; }
         public object CellValue { get; set; }
     }
 

@@ -8,12 +8,12 @@ namespace Common.UI
     {
         public static void MessageBoxInfo(string text)
         {
-            XtraMessageBox.Show(text, "Informacja");
+            MessageBox.Show(text, "Informacja");
         }
 
         public static void MessageBoxError(string text)
         {
-            XtraMessageBox.Show(text, "Błąd");
+            MessageBox.Show(text, "Błąd");
         }
 
         public static void MessageBoxError(Exception exception)

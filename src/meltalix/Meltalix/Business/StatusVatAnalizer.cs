@@ -36,7 +36,7 @@ namespace Meltalix.Business
 
                     if (status != "Czynny")
                     {
-                        this.AddResult(row, "Kontrahent nie jest czynnym podatnikiem VAT: " + status);
+                        this.AddResult(row, "Status VAT: " + status);
                     }
                 }
             }

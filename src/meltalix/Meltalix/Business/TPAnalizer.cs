@@ -29,11 +29,11 @@ namespace Meltalix.Business
                 var oznaczonaTp = row.KodyJpk.Split(',').Any(k => k.Trim() == "TP");
                 if (this.powiazaneNipy.Contains(Cyfry(row.NipKontrahenta)))
                 {
-                    this.AddResult(row, sprzedaz && !oznaczonaTp ? "Transakcja z podmiotem powiązanym bez oznaczenia TP" : "Transakcja z podmiotem powiązanym");
+                    this.AddResult(row, sprzedaz && !oznaczonaTp ? "Podmiot powiązany, brak oznaczenia TP" : "Podmiot powiązany");
                 }
                 else if (sprzedaz && oznaczonaTp)
                 {
-                    this.AddResult(row, "Oznaczenie TP, a kontrahent nie jest podmiotem powiązanym");
+                    this.AddResult(row, "Oznaczenie TP, kontrahent niepowiązany");
                 }
             }
         }

@@ -39,6 +39,5 @@ namespace Meltalix.DB
         public override bool UseNamedPrefixInSql => true;
         public override bool UseNamedPrefixInParameter => true;
         public override string NamedPrefix => "@";
-        public override bool SupportsMultipleOpenReaders => false;
     }
 }

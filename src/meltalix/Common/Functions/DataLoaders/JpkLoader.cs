@@ -34,12 +34,7 @@ namespace Common.Functions.DataLoaders
                 var root = XDocument.Load(file).Root;
                 var naglowek = Element(root, "Naglowek");
                 var kod = Value(naglowek, "KodFormularza");
-                if (kod != "JPK_V7M" && kod != "JPK_V7K")
-                {
-                    continue;
-                }
-
-                var okres = new DateTime(int.Parse(Value(naglowek, "Rok")), int.Parse(Value(naglowek, "Miesiac")), 1);
+                var okres = kod == "JPK_V7M" || kod == "JPK_V7K" ? new DateTime(int.Parse(Value(naglowek, "Rok")), int.Parse(Value(naglowek, "Miesiac")), 1) : DateTime.MinValue;
                 if (okres < new DateTime(from.Year, from.Month, 1) || okres > to)
                 {
                     continue;

@@ -1,7 +1,6 @@
-using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -43,15 +42,13 @@ namespace Common.Core.View.Views
 
         protected BarEditItem CreateLookUpItem<T>(string caption, RibbonPageGroup group, IEnumerable<T> list, string displayMember, string valueMember)
         {
-            var edit = new RepositoryItemLookUpEdit { DataSource = list, DisplayMember = displayMember, ValueMember = valueMember };
-            return AddItem(group, new BarEditItem { Caption = caption, Edit = edit, EditWidth = 150 });
+            return AddItem(group, new BarEditItem { Caption = caption, Edit = new LookUpEdit(list, displayMember, valueMember) { Width = 150 } });
         }
 
         protected BarEditItem CreateDateItem(string caption, RibbonPageGroup group, DateTime value, bool allowEmpty, bool onlyMonth, int width)
         {
-            var edit = new RepositoryItemDateEdit { AllowNullInput = allowEmpty ? DefaultBoolean.True : DefaultBoolean.False };
-            edit.Mask.EditMask = onlyMonth ? "MM.yyyy" : "dd.MM.yyyy";
-            return AddItem(group, new BarEditItem { Caption = caption, Edit = edit, EditValue = value, EditWidth = width });
+            var edit = new DateEdit { Format = DateTimePickerFormat.Custom, CustomFormat = onlyMonth ? "MM.yyyy" : "dd.MM.yyyy", ShowCheckBox = allowEmpty, Value = value, Width = width };
+            return AddItem(group, new BarEditItem { Caption = caption, Edit = edit });
         }
 
         protected BarButtonItem CreateButtonItem(string caption, RibbonPageGroup group, int imageIndex, ItemClickEventHandler click)

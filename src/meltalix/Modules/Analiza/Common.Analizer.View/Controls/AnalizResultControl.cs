@@ -1,5 +1,4 @@
 using Common.Core.View.Views;
-using Common.Enums;
 using Common.Types;
 using DevExpress.XtraEditors;
 using Meltalix.DB.Model;
@@ -16,18 +15,11 @@ namespace Common.Analizer.View.Controls
         public AnalizResultControl()
         {
             this.resultsGrid.MainView = this.resultsView;
-            var colTyp = this.resultsView.Columns.AddVisible(nameof(JpkAnalizeResult.TypRejestru), "Typ rejestru");
+            this.resultsView.Columns.AddVisible(nameof(JpkAnalizeResult.TypRejestru), "Typ rejestru");
             this.resultsView.Columns.AddVisible(nameof(JpkAnalizeResult.NumerDokumentu), "Numer dokumentu");
             this.resultsView.Columns.AddVisible(nameof(JpkAnalizeResult.NazwaKontrahenta), "Nazwa kontrahenta");
             this.resultsView.Columns.AddVisible(nameof(JpkAnalizeResult.NipKontrahenta), "NIP kontrahenta");
             this.resultsView.Columns.AddVisible(nameof(JpkAnalizeResult.Opis), "Opis");
-            this.resultsView.CustomDrawCell += (sender, e) =>
-            {
-                if (e.Column == colTyp && e.RowHandle > -1)
-                {
-                    e.CellValue = Common.Functions.Tools.DescriptionAttr((TypRejestru)e.CellValue);
-                }
-            };
             this.Controls.Add(this.resultsGrid);
         }
 

@@ -17,7 +17,7 @@ namespace Common.Analizer.View.Dialogs
             this.Text = "Wybierz plik JPK";
             this.ClientSize = new Size(500, 300);
             this.jpkView.Columns.AddVisible(nameof(JpkItem.NazwaPliku), "Nazwa pliku");
-            this.jpkView.Columns.AddVisible(nameof(JpkItem.Okres), "Okres").DisplayFormat.FormatString = "MM.yyyy";
+            this.jpkView.Columns.AddVisible(nameof(JpkItem.Okres), "Okres");
             this.Controls.Add(new CustomGridControl { Dock = DockStyle.Fill, MainView = this.jpkView, DataSource = items });
             CommonDialogs.AddDialogButtons(this);
         }
