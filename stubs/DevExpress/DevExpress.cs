@@ -179,7 +179,9 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public RibbonPage()
         {
-            this.Groups = new ControlCollection<RibbonPageGroup>(this);
+            var groups = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            this.Controls.Add(groups);
+            this.Groups = new ControlCollection<RibbonPageGroup>(groups);
         }
 
         public ControlCollection<RibbonPageGroup> Groups { get; }
@@ -193,7 +195,6 @@ namespace DevExpress.XtraBars.Ribbon
             this.Controls.Add(items);
             this.ItemLinks = new BarItemLinkCollection(items);
             this.AutoSize = true;
-            this.Dock = DockStyle.Left;
         }
 
         public BarItemLinkCollection ItemLinks { get; }
@@ -408,6 +409,7 @@ namespace DevExpress.XtraGrid
             this.ReadOnly = true;
             this.AllowUserToAddRows = false;
             this.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
         }
 
         public object MenuManager { get; set; }

@@ -30,7 +30,6 @@ namespace Common.UI
             dialog.Controls.Add(buttons);
             dialog.AcceptButton = ok;
             dialog.CancelButton = cancel;
-            dialog.StartPosition = FormStartPosition.CenterParent;
         }
     }
 }

@@ -68,7 +68,15 @@ namespace Common.Core.View.Views
         {
             if (e.KeyCode == Keys.F1 && this.HelpUrl != null)
             {
-                Process.Start(this.HelpUrl);
+                // under Mono the desktop's xdg-open opens it
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Process.Start("xdg-open", this.HelpUrl);
+                }
+                else
+                {
+                    Process.Start(this.HelpUrl);
+                }
             }
 
             base.OnKeyDown(e);

@@ -13,7 +13,7 @@ namespace Common.Core.View.Views
 
         public void ShowWaiter(string caption, string description)
         {
-            this.waiter = new XtraForm { Text = caption, ClientSize = new Size(300, 70), ControlBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterScreen };
+            this.waiter = new XtraForm { Text = caption, ClientSize = new Size(300, 70), ControlBox = false, StartPosition = FormStartPosition.CenterScreen };
             this.waiter.Controls.Add(new Label { Text = description, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
             this.waiter.Show();
             this.waiter.Refresh();
