@@ -87,7 +87,7 @@ namespace DevExpress.XtraBars
 
     public class BarItem
     {
-        private static readonly ToolTip toolTip = new ToolTip();
+        private static readonly ToolTip toolTip = new ToolTip { ShowAlways = true };
 
         public int Id { get; set; }
         public string Caption { get; set; }
