@@ -235,6 +235,8 @@ namespace Meltalix.Tests
                 Assert.Equal(new[] { " fv/1 |Duplikat w pliku: 10.xml", "FV/2|Duplikat w pliku: 11.xml", "FV/2|Duplikat w pliku: 11.xml" }, okno.Wyniki("Analiza duplikatów"));
                 miesiace = 0;
                 okno.Kliknij("Analiza duplikatów");
+                Assert.Equal(2, okno.Wyniki("Analiza duplikatów").Count);
+                miesiace = 1;
                 wynik = DialogResult.Cancel;
                 okno.Kliknij("Analiza duplikatów");
                 Assert.Equal(2, okno.Wyniki("Analiza duplikatów").Count);
