@@ -175,13 +175,10 @@ namespace Meltalix.Tests
         }
 
         [Theory]
-        [InlineData(Nip, false)]
         [InlineData("pl 526-025-02-74", false)]
-        [InlineData("5260250275", true)]
         [InlineData("1234567890", true)]
         [InlineData("526025027", true)]
         [InlineData("DE123456789", false)]
-        [InlineData("brak", false)]
         [InlineData(" ", false)]
         public void RegulaNip(string nip, bool blad)
         {

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms, which no registry serves: the members that Meltalix calls, on Windows Forms controls.
-// Appearance, padding, ids, summaries, footers, filter and find rows are stored, not drawn; icons stay blank.
+// Appearance, padding, ids, summaries, footers, filter and find rows are taken, not drawn; icons stay blank.
 using System;
 using System.Collections;
 using System.Collections.Generic;
