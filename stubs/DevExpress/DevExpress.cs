@@ -443,7 +443,7 @@ namespace DevExpress.XtraGrid
         {
             var args = new RowCellCustomDrawEventArgs { Column = (GridColumn)this.Columns[e.ColumnIndex].Tag, RowHandle = e.RowIndex, CellValue = e.Value };
             ((GridView)this.MainView).OnCustomDrawCell(args);
-            e.Value = args.CellValue;
+            e.Value = args.DisplayText ?? e.Value;
             base.OnCellFormatting(e);
         }
     }
@@ -489,7 +489,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public GridColumn Column { get; internal set; }
         public int RowHandle { get; internal set; }
-        public object CellValue { get; set; }
+        public object CellValue { get; internal set; }
+        public string DisplayText { get; set; }
     }
 
     public class BaseView : Component, ISupportInitialize

@@ -306,7 +306,7 @@ namespace Common.Analizer.View.Modules
         {
             if (e.Column == this.colTyp && e.RowHandle > -1)
             {
-                e.CellValue = Common.Functions.Tools.DescriptionAttr((TypRejestru)e.CellValue);
+                e.DisplayText = Common.Functions.Tools.DescriptionAttr((TypRejestru)e.CellValue);
             }
         }
 
