@@ -221,7 +221,7 @@ namespace Common.Analizer.View.Modules
             StartAnalize<DateAnalizer>();
         }
 
-        private void StartAnalize<T>(int miesieceWstecz = 0) where T : IAnalizer, new()
+        private void StartAnalize<T>(int miesiaceWstecz = 0) where T : IAnalizer, new()
         {
             if (this.jpkItem == null)
             {
@@ -244,7 +244,7 @@ namespace Common.Analizer.View.Modules
                 }
 
                 analizer.Init(this.Context.DbSession, klient);
-                analizer.DoAnalize(new AnalizParams { MiesiaceWstecz = miesieceWstecz }, this.jpkItem);
+                analizer.DoAnalize(new AnalizParams { MiesiaceWstecz = miesiaceWstecz }, this.jpkItem);
 
                 this.analizeModule.SaveAnalizeResults(this.jpkItem.JpkFile, analizer.ResultsItems, analizer.AnalizeType);
 
